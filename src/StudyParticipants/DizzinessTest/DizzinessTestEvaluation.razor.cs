@@ -1,6 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using DizzyApp.Components.Shared;
+using DizzyApp.Core.Enumerations;
 using DizzyApp.Core.Extensions;
 using DizzyApp.Core.Models;
 using DizzyApp.Translations.Resources;

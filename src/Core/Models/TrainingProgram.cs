@@ -1,0 +1,11 @@
+using DizzyApp.Core.Enumerations;
+
+namespace DizzyApp.Core.Models
+{
+	public class TrainingProgram
+	{
+		public DizzinessTestExercisesType ExerciseTypeId { get; set; }
+
+		public ExerciseLevel ExerciseLevelId { get; set; }
+	}
+}
