@@ -10,11 +10,6 @@ namespace Vidazor
 {
 	public class VidazorVideo : ComponentBase
 	{
-		// Blazor binds the last name in the path as "this", so these call the element's own
-		// HTMLMediaElement methods with no script of their own.
-		private const string LoadFunction = "HTMLMediaElement.prototype.load.call";
-		private const string PauseFunction = "HTMLMediaElement.prototype.pause.call";
-
 		private ElementReference _element;
 		private bool _loadPending;
 
@@ -32,14 +27,28 @@ namespace Vidazor
 		/// </summary>
 		public void Load() => _loadPending = true;
 
-		public ValueTask Pause() => JsRuntime.InvokeVoidAsync(PauseFunction, _element);
+		public Task Pause() => CallElementAsync("pause");
 
 		protected override async Task OnAfterRenderAsync(bool firstRender)
 		{
-			if (!_loadPending)
-				return;
-			_loadPending = false;
-			await JsRuntime.InvokeVoidAsync(LoadFunction, _element);
+			// A muted attribute set after the element is made does not mute it, and browsers only
+			// autoplay muted videos: the property has to be set.
+			if (firstRender && Attributes?.TryGetValue("muted", out var muted) == true && muted is true)
+				await JsRuntime.InvokeVoidAsync("Reflect.set", _element, "muted", true);
+			if (_loadPending)
+			{
+				_loadPending = false;
+				await CallElementAsync("load");
+			}
+		}
+
+		/// <summary>
+		/// Object(element) hands the element back as a JS object, whose own methods can be called.
+		/// </summary>
+		private async Task CallElementAsync(string method)
+		{
+			await using var element = await JsRuntime.InvokeAsync<IJSObjectReference>("Object", _element);
+			await element.InvokeVoidAsync(method);
 		}
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
