@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using DizzyApp.Translations.Resources;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -15,6 +16,11 @@ namespace DizzyApp.Components.Shared
 		/// </summary>
 		private VidazorVideo? _video;
 
+		/// <summary>
+		/// The Path that the player last rendered with.
+		/// </summary>
+		private string? _loadedPath;
+
 		[Parameter]
 		public string? Path { get; set; }
 		[Parameter]
@@ -31,16 +37,23 @@ namespace DizzyApp.Components.Shared
 			_video!.Pause();
 		}
 
-		/// <summary>
-		/// When Path changes on an already rendered player, Load makes the video element pick up
-		/// the new source instead of keeping the old one.
-		/// </summary>
 		protected override void OnParametersSet()
 		{
-			if (_video != null && Path != null)
-				_video.Load();
-
 			StateHasChanged();
+		}
+
+		/// <summary>
+		/// When Path changes on an already rendered player, Load makes the video element pick up
+		/// the new source instead of keeping the old one. It runs after the render that puts the new
+		/// source in the element, and only for a new Path, so a parent render doesn't restart playback.
+		/// </summary>
+		protected override async Task OnAfterRenderAsync(bool firstRender)
+		{
+			var pathChanged = Path != _loadedPath;
+			_loadedPath = Path;
+
+			if (!firstRender && pathChanged && _video != null && !string.IsNullOrEmpty(Path))
+				await _video.Load();
 		}
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)

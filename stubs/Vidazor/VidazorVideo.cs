@@ -11,7 +11,6 @@ namespace Vidazor
 	public class VidazorVideo : ComponentBase
 	{
 		private ElementReference _element;
-		private bool _loadPending;
 
 		[Inject]
 		private IJSRuntime JsRuntime { get; set; } = default!;
@@ -22,10 +21,7 @@ namespace Vidazor
 		[Parameter(CaptureUnmatchedValues = true)]
 		public Dictionary<string, object>? Attributes { get; set; }
 
-		/// <summary>
-		/// Runs after the next render, so that the element loads the sources that render puts in it.
-		/// </summary>
-		public void Load() => _loadPending = true;
+		public Task Load() => CallElementAsync("load");
 
 		public Task Pause() => CallElementAsync("pause");
 
@@ -35,11 +31,6 @@ namespace Vidazor
 			// autoplay muted videos: the property has to be set.
 			if (firstRender && Attributes?.TryGetValue("muted", out var muted) == true && muted is true)
 				await JsRuntime.InvokeVoidAsync("Reflect.set", _element, "muted", true);
-			if (_loadPending)
-			{
-				_loadPending = false;
-				await CallElementAsync("load");
-			}
 		}
 
 		/// <summary>

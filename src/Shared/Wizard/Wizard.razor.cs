@@ -233,7 +233,7 @@ namespace DizzyApp.Components.Shared.Wizard
 						case WizardType.DizzinessSchoolDetail:
 							break;
 						default:
-							throw new ArgumentOutOfRangeException();
+							break;
 					}
 
 					content.CloseElement();

@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using System;
 using System.ComponentModel;
+using System.Threading.Tasks;
 using DizzyApp.Translations.Resources;
 
 namespace DizzyApp.Components.StudyParticipants.WeeklyTask
@@ -90,11 +91,11 @@ namespace DizzyApp.Components.StudyParticipants.WeeklyTask
             StateHasChanged();
         }
 
-        private void NavigateToNextView()
+        private async Task NavigateToNextView()
         {
-            // The callback is started but not awaited, so its work can still be running when
-            // validation and navigation happen.
-            OnClick.InvokeAsync();
+            // The callback is awaited, so work such as saving the step's answers has finished
+            // before validation and navigation happen.
+            await OnClick.InvokeAsync();
 
             // Without an edit context the step advances with no validation; with one, any failing
             // field keeps the user on this step.
