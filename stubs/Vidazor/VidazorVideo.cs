@@ -28,9 +28,13 @@ namespace Vidazor
 		protected override async Task OnAfterRenderAsync(bool firstRender)
 		{
 			// A muted attribute set after the element is made does not mute it, and browsers only
-			// autoplay muted videos: the property has to be set.
+			// autoplay muted videos: the property has to be set, and the element loaded again in
+			// case it refused to autoplay before that.
 			if (firstRender && Attributes?.TryGetValue("muted", out var muted) == true && muted is true)
+			{
 				await JsRuntime.InvokeVoidAsync("Reflect.set", _element, "muted", true);
+				await Load();
+			}
 		}
 
 		/// <summary>
