@@ -154,7 +154,7 @@ namespace DizzyApp.Components.Shared
 		{
 			details.OpenElement(56, "h4");
 			details.AddAttribute(57, CssScope);
-			details.AddContent(58, (string)GetTranslation[Translation.HowToDoTheExercise]);
+			details.AddContent(58, GetTranslation[Translation.HowToDoTheExercise]);
 			details.CloseElement();
 			details.AddMarkupContent(59, "\r\n\t\t\t\t\t\t\t\t\t");
 			// The description is rendered as raw HTML through MarkupString, so its text must be
@@ -171,7 +171,7 @@ namespace DizzyApp.Components.Shared
 
 			details.OpenElement(64, "h5");
 			details.AddAttribute(65, CssScope);
-			details.AddContent(66, (string)GetTranslation[Translation.SeeVideoOfTheExercise]);
+			details.AddContent(66, GetTranslation[Translation.SeeVideoOfTheExercise]);
 			details.CloseElement();
 			details.AddMarkupContent(67, "\r\n\t\t\t\t\t\t\t\t\t");
 			details.OpenElement(68, "div");

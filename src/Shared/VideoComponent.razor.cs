@@ -63,7 +63,7 @@ namespace DizzyApp.Components.Shared
 			if (string.IsNullOrEmpty(Path))
 			{
 				builder.OpenElement(0, "p");
-				builder.AddContent(1, (string)GetTranslation[Translation.VideoPathIsEmpty]);
+				builder.AddContent(1, GetTranslation[Translation.VideoPathIsEmpty]);
 				builder.CloseElement();
 				return;
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using DizzyApp.Components.StudyParticipants.DizzinessTest;
 using DizzyApp.Translations.Resources;
 using MatBlazor;
 using Microsoft.AspNetCore.Components;
@@ -132,7 +133,7 @@ namespace DizzyApp.Components.Shared.Wizard
 				{
 					if (WizardType == WizardType.DizzinessTest)
 					{
-						content.OpenComponent<DizzyApp.Components.StudyParticipants.DizzinessTest.ProgressBar>(5);
+						content.OpenComponent<ProgressBar>(5);
 						content.CloseComponent();
 					}
 					else
@@ -172,13 +173,13 @@ namespace DizzyApp.Components.Shared.Wizard
 						switch (WizardType)
 						{
 							case WizardType.DizzinessTest:
-								nextText = (string)GetTranslation[Translation.AnswerHowDizzy];
+								nextText = GetTranslation[Translation.AnswerHowDizzy];
 								break;
 							case WizardType.DizzinessSchoolDetail:
-								nextText = (string)GetTranslation[Translation.ReadMore];
+								nextText = GetTranslation[Translation.ReadMore];
 								break;
 							default:
-								nextText = (string)GetTranslation[Translation.Next];
+								nextText = GetTranslation[Translation.Next];
 								break;
 						}
 
@@ -225,7 +226,7 @@ namespace DizzyApp.Components.Shared.Wizard
 								theme.AddAttribute(35, "Icon", MatIconNames.Arrow_back);
 								theme.AddAttribute(36, "Disabled", ActiveStepIx == 0);
 								theme.AddAttribute(37, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, GoBack));
-								theme.AddAttribute(38, "ChildContent", (RenderFragment)(button => button.AddContent(39, (string)GetTranslation[Translation.Back])));
+								theme.AddAttribute(38, "ChildContent", (RenderFragment)(button => button.AddContent(39, GetTranslation[Translation.Back])));
 								theme.CloseComponent();
 							}));
 							content.CloseComponent();

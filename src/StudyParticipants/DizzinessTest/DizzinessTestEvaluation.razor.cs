@@ -159,7 +159,7 @@ namespace DizzyApp.Components.StudyParticipants.DizzinessTest
                 builder.OpenElement(63, "div");
                 builder.AddAttribute(64, ScopeAttribute);
                 builder.OpenComponent<MatRadioButton<int?>>(65);
-                builder.AddAttribute(66, "Value", (int?)(int)dizzinessLevel);
+                builder.AddAttribute(66, "Value", (int)dizzinessLevel);
                 builder.AddAttribute(67, "ChildContent", (RenderFragment)(label =>
                 {
                     // The label captures the loop variable, which is safe because foreach makes a
